@@ -5,7 +5,6 @@ using System.Threading;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using azami1986;
 using Xunit;
 
 // ANDROID_DATA and the console are the process's own, so the tests run one at a time.
