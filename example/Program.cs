@@ -39,7 +39,11 @@ static class Program
                 line = line.Trim();
                 if (line == "back") activity.OnBackPressed();
                 else if (line.Length > 0) Input(activity, line);
-                if (activity.IsFinishing) Console.WriteLine("(the activity has finished)");
+                if (activity.IsFinishing)
+                {
+                    activity.PerformDestroy();
+                    Console.WriteLine("(the activity has finished)");
+                }
                 else Print(activity);
             }
         }

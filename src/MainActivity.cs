@@ -1086,8 +1086,14 @@ namespace azami1986
             // Stops the music before closing the activity, so it does not keep playing after the
             // screen is gone.
             mp.Stop();
-            base.OnPause();
-            this.Finish();
+            base.OnBackPressed();
+        }
+        protected override void OnDestroy()
+        {
+            // The player and the timer are let go with the activity, so neither outlives it.
+            if (mp != null) mp.Release();
+            timer.Dispose();
+            base.OnDestroy();
         }
 
         public override void  OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Android.Content.PM.Permission[] grantResults)

@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android's Android.App: no Android here. The host (example/ or a test) creates
-// the activity and calls PerformCreate, as Android's performCreate does.
+// the activity and calls PerformCreate, and the launcher calls PerformDestroy after Finish, as
+// Android's lifecycle does.
 using System;
 using Android.Content;
 using Android.Content.PM;
@@ -26,10 +27,11 @@ namespace Android.App
         public bool IsFinishing { get; private set; }
 
         public void PerformCreate(Bundle savedInstanceState) => OnCreate(savedInstanceState);
+        public void PerformDestroy() => OnDestroy();
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
 
-        protected virtual void OnPause() { }
+        protected virtual void OnDestroy() { }
 
         public virtual void OnBackPressed() => Finish();
 

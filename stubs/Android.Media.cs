@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.Media: there is no sound device here, so a player keeps its
-// state and prints a line when it starts, stops or changes its volume.
+// state and prints a line when it starts, stops, is released or changes its volume.
 using System;
 using System.Globalization;
 using Android.Content;
@@ -36,7 +36,11 @@ namespace Android.Media
             Console.WriteLine($"♪ {track}: stop");
         }
 
-        public void Release() => IsPlaying = false;
+        public void Release()
+        {
+            IsPlaying = false;
+            Console.WriteLine($"♪ {track}: release");
+        }
 
         public void SetVolume(float leftVolume, float rightVolume) =>
             Console.WriteLine($"♪ {track}: volume {leftVolume.ToString(CultureInfo.InvariantCulture)}");
