@@ -246,7 +246,6 @@ namespace azami1986
         public void SceneSet(int G, string MS, string BT1, string BT2)
         {
             SceneSet(MS);
-            SceneSet(MS);
             btnMain1.Text = BT1;
             btnMain2.Text = BT2;
             btnMain1.Visibility = ViewStates.Visible;
@@ -636,7 +635,7 @@ namespace azami1986
                     // Progress is saved before EndGame starts the credits. The skip button
                     // therefore shows on the next launch even if the app is closed during the
                     // roll.
-                    ISharedPreferences data = GetSharedPreferences("AZAMI", FileCreationMode.Private); ; ;
+                    ISharedPreferences data = GetSharedPreferences("AZAMI", FileCreationMode.Private);
                     ISharedPreferencesEditor edit = data.Edit();
                     edit.PutString("GoState", "100");
                     edit.Commit();
