@@ -919,7 +919,7 @@ namespace azami1986
         }
         #region タイマー・・・
         // タイマーイベント
-        private void timer_Tick(object sender, object e)
+        private void timer_Tick(object sender, ElapsedEventArgs e)
         {
             // Elapsed fires on a thread-pool thread, and views may only be touched on the UI
             // thread, so each tick is posted through RunOnUiThread.
