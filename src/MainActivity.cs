@@ -869,7 +869,7 @@ namespace azami1986
         public void GameOver(int PT)
         {
             frmGameOver.Visibility = ViewStates.Visible;
-            GoState = PT.ToString().Trim();
+            GoState = PT.ToString();
             switch (GoState)
             {
                 case "0":
