@@ -30,8 +30,10 @@ namespace azami1986.Tests
         public MainActivity Activity { get; private set; }
         public string Output => output.ToString();
 
+        // A new launch, after the last activity is destroyed as Android destroys it.
         public void Launch()
         {
+            Activity?.PerformDestroy();
             Activity = new MainActivity();
             Activity.PerformCreate(null);
         }
@@ -89,6 +91,7 @@ namespace azami1986.Tests
 
         public void Dispose()
         {
+            Activity.PerformDestroy();
             Console.SetOut(console);
             Environment.SetEnvironmentVariable("ANDROID_DATA", null);
             Directory.Delete(data, true);
